@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class KB : PageBase
+{
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+        if (Request.QueryString["infoid"] == null || Request.QueryString["infoItem"] == "" )
+        {
+            this.InfoItem1.Visible = false;
+            this.KBList1.Visible = true;
+            this.KBList1.AsRefferer = "kb.aspx";
+        }
+        else
+        {
+            this.InfoItem1.Visible = true;
+            this.KBList1.Visible = false;
+        }
+    }
+}
