@@ -81,13 +81,13 @@ public partial class Cases :PageBase
     {
         if (GridView1.Rows.Count > 0)
         {
-            Session["SelectedCaseId"] = GridView1.DataKeys[0].Value;
+            Session["SelectedCaseId"] = GridView1.SelectedDataKey.Value;
         }
     }
 
     protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Session["SelectedCaseId"] = GridView1.DataKeys[0].Value;
+        Session["SelectedCaseId"] = GridView1.SelectedDataKey.Value;
     }
 
     protected void ShowCase(object sender, EventArgs e)

@@ -85,9 +85,21 @@ public partial class LoginPage : System.Web.UI.Page
 
     protected bool AuthenticateNDS(string Username, string Password)
     {
-        // NDS user login
-        return false;
+        // NDS user login: bind as the user to the NDS directory
+        try
+        {
+            DirectoryEntry entry = new DirectoryEntry(WebConfigurationManager.AppSettings["NDSPath"]);
+            entry.Username = Username;
+            entry.Password = Password;
 
+            object nativeObject = entry.NativeObject;
+
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
     }
 
     protected void Login1_Load(object sender, EventArgs e)

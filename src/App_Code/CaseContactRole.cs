@@ -1,0 +1,5 @@
+public enum CaseContactRole
+{
+    Handler = 0,
+    DecisionMaker = 1
+}

@@ -1,0 +1,7 @@
+public enum CaseStatus
+{
+    NotFinished = 0,
+    Finished = 1,
+    Approved = 2,
+    NotApproved = 3
+}

@@ -1,0 +1,4 @@
+<%@ Page Language="C#" CodeFile="Start.aspx.cs" Inherits="Start" %>
+<asp:Content ContentPlaceHolderID="Main" runat="server">
+  <p>Välkommen, <asp:LoginName runat="server" />!</p>
+</asp:Content>
