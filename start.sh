@@ -1,30 +1,25 @@
 #!/usr/bin/env bash
-# Starts the site on http://127.0.0.1:8080/: MariaDB (database loaded from schema.sql where missing),
-# fastcgi-mono-server4 on 127.0.0.1:9001 and nginx in front of it.
+# Starts the site on http://127.0.0.1:8080/ (MariaDB, fastcgi-mono-server4 on 127.0.0.1:9001, nginx).
 set -e
 cd "$(dirname "$0")"
-site=$PWD/src
 dotnet build Site.csproj -v q -nologo
 service mariadb start >/dev/null
 if ! mariadb -e 'USE casedb' 2>/dev/null; then
   mariadb -e "CREATE DATABASE casedb; CREATE USER IF NOT EXISTS casesite@localhost IDENTIFIED BY 'casesite';
-    GRANT ALL ON casedb.* TO casesite@localhost;"
+    GRANT ALL ON casedb.* TO casesite@localhost"
   mariadb casedb < schema.sql
 fi
 mkdir -p src/App_Data/Uploads
-# a running server is kept: it compiles changed pages by itself
 pgrep -f 'fastcgi-mono-server4.*tcp:127.0.0.1:9001' >/dev/null ||
-  DIRECTORY_ACCOUNTS=$PWD/stubs/accounts.txt setsid fastcgi-mono-server4 --applications=/:"$site" \
+  DIRECTORY_ACCOUNTS=$PWD/stubs/accounts.txt setsid fastcgi-mono-server4 --applications=/:"$PWD/src" \
     --socket=tcp:127.0.0.1:9001 > /tmp/case-site.log 2>&1 < /dev/null &
 cat > /tmp/case-nginx.conf <<CONF
 pid /tmp/case-nginx.pid;
-error_log /tmp/case-nginx.err;
 events {}
 http {
-  client_max_body_size 20m;
   server {
     listen 127.0.0.1:8080;
-    root $site;
+    root $PWD/src;
     index Default.aspx;
     location / {
       fastcgi_pass 127.0.0.1:9001;
@@ -40,4 +35,4 @@ for i in $(seq 120); do
   curl -sf -o /dev/null http://127.0.0.1:8080/LoginPage.aspx && exit 0
   sleep 1
 done
-echo "the site did not answer; see /tmp/case-site.log" >&2; exit 1
+echo "no answer: see /tmp/case-site.log" >&2; exit 1

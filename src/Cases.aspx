@@ -15,12 +15,12 @@
 </asp:GridView>
 <asp:Button ID="btnShowCase" runat="server" Text="Visa ärende" OnClick="ShowCase" />
 <asp:Button ID="btnNewCase" runat="server" Text="Nytt ärende" OnClick="NewCase" />
-<%-- OnLoad sets the filter before the grid binds: Mono keeps no FilterExpression between postbacks --%>
+<%-- OnLoad: Mono keeps no FilterExpression between postbacks --%>
 <asp:SqlDataSource ID="sqlCases" runat="server" ConnectionString="<%$ ConnectionStrings:CaseDb %>" ProviderName="MySqlConnector"
   DataSourceMode="DataSet" OnSelecting="sqlCases_Selecting" OnLoad="cmbShowCases_SelectedIndexChanged"
   SelectCommand="SELECT CaseId, CaseName, CaseStatus, CaseCreated FROM Cases ORDER BY CaseId DESC" />
 <asp:SqlDataSource ID="sqlCaseRoles" runat="server" ConnectionString="<%$ ConnectionStrings:CaseDb %>" ProviderName="MySqlConnector"
-  OnSelecting="sqlCaseRoles_Selecting" SelectCommand="SELECT c.ContactRole FROM CaseContacts c JOIN Users u ON u.UserId = c.UserId
+  SelectCommand="SELECT c.ContactRole FROM CaseContacts c JOIN Users u ON u.UserId = c.UserId
     WHERE c.CaseId = @CaseId AND u.LoginName = @LoginName ORDER BY c.ContactRole">
   <SelectParameters><asp:SessionParameter Name="CaseId" SessionField="CaseRowId" /><asp:SessionParameter Name="LoginName" SessionField="UserLoginName" /></SelectParameters>
 </asp:SqlDataSource>

@@ -5,7 +5,7 @@
       <h2>Avsluta ärende: <%# Eval("CaseName") %></h2>
       Lösning:<br /><asp:TextBox ID="txtSolution" runat="server" TextMode="MultiLine" Text='<%# Bind("CaseSolution") %>' /><br />
       <asp:Button ID="btnFinish" runat="server" CommandName="Update" Text="Avsluta ärende" />
-      <asp:HyperLink ID="lnkBack" runat="server" NavigateUrl='<%# Request.QueryString["ref"] %>' Text="Tillbaka" />
+      <asp:HyperLink runat="server" NavigateUrl='<%# Request.QueryString["ref"] %>' Text="Tillbaka" />
     </EditItemTemplate>
   </asp:FormView>
   <asp:SqlDataSource ID="sqlCase" runat="server" ConnectionString="<%$ ConnectionStrings:CaseDb %>"

@@ -7,7 +7,7 @@
   <SelectParameters><asp:SessionParameter Name="LoginName" SessionField="UserLoginName" /></SelectParameters>
 </asp:SqlDataSource>
 <asp:SqlDataSource ID="sqlGetUserId" runat="server" ConnectionString="<%$ ConnectionStrings:CaseDb %>" ProviderName="MySqlConnector"
-  SelectCommand="SELECT UserId FROM Users WHERE LoginName = @LoginName AND AuthType = '' AND UserPassword = @Password">
+  SelectCommand="SELECT UserId FROM Users WHERE LoginName = @LoginName AND UserPassword = @Password">
   <SelectParameters><asp:SessionParameter Name="LoginName" SessionField="UserLoginName" /><asp:SessionParameter Name="Password" SessionField="UserPassword" /></SelectParameters>
 </asp:SqlDataSource>
 </asp:Content>

@@ -1,7 +1,5 @@
-// Stand-in for System.DirectoryServices.DirectoryEntry (no AD or NDS directory can be had here).
-// A bind (NativeObject) succeeds only for a "user password" line of the account list named by
-// the environment variable DIRECTORY_ACCOUNTS, and throws otherwise, as a refused bind does.
-using System;
+// Stand-in for System.DirectoryServices.DirectoryEntry, as no directory can be had here: a bind (NativeObject)
+// succeeds for a "user password" line of the file that DIRECTORY_ACCOUNTS names, and throws otherwise.
 using System.IO;
 using System.Linq;
 
@@ -19,9 +17,8 @@ namespace System.DirectoryServices
         {
             get
             {
-                string accounts = Environment.GetEnvironmentVariable("DIRECTORY_ACCOUNTS");
-                if (accounts == null || !File.ReadAllLines(accounts).Contains(Username + " " + Password))
-                    throw new UnauthorizedAccessException("Logon failure: unknown user name or bad password.");
+                if (!File.ReadAllLines(Environment.GetEnvironmentVariable("DIRECTORY_ACCOUNTS")).Contains(Username + " " + Password))
+                    throw new UnauthorizedAccessException("Logon failure");
                 return this;
             }
         }

@@ -6,7 +6,7 @@ public class SignInTests
     [Fact]
     public async Task PasswordUserSignsInAndOut()
     {
-        var site = await SignIn("anna", "anna1");
+        var site = await SignIn("anna");
         Assert.Contains("Välkommen", site.Html);
         await site.Post(("ctl00$btnLogOut", "Logga ut"));
         await site.Get("Start.aspx");
@@ -14,23 +14,17 @@ public class SignInTests
     }
 
     [Theory]
-    [InlineData("anna", "fel")] // wrong password
-    [InlineData("okand", "anna1")] // unknown user
-    [InlineData("adam", "fel")] // AD account, wrong password
-    [InlineData("nils", "fel")] // NDS account, wrong password
-    [InlineData("xavier", "x")] // auth type none of "", AD and NDS
-    public async Task RefusedWithFailureText(string user, string password)
+    [InlineData("anna", "fel", false)]
+    [InlineData("okand", "anna1", false)]
+    [InlineData("xavier", "x", false)]
+    [InlineData("adam", "hemligt1", true)]
+    [InlineData("adam", "fel", false)]
+    [InlineData("nils", "hemligt2", true)]
+    [InlineData("nils", "fel", false)]
+    public async Task SignInByAuthType(string user, string password, bool signedIn)
     {
         var site = await SignIn(user, password);
-        Assert.Contains("Inloggningen misslyckades.", site.Html);
-    }
-
-    [Theory]
-    [InlineData("adam", "hemligt1")]
-    [InlineData("nils", "hemligt2")]
-    public async Task DirectoryUserSignsInWithAccountPassword(string user, string password)
-    {
-        var site = await SignIn(user, password);
-        Assert.Equal("/Start.aspx", site.Url);
+        Assert.Equal(signedIn, site.Url == "/Start.aspx");
+        Assert.Equal(!signedIn, site.Html.Contains("Inloggningen misslyckades."));
     }
 }

@@ -1,4 +1,3 @@
--- Test users and items; the tests make their own cases.
 REPLACE INTO Users VALUES (9001, 'anna', 'anna1', '', 1, 1), (9002, 'bert', 'bert1', '', 1, 0),
   (9003, 'adam', '', 'AD', 1, 0), (9004, 'nils', '', 'NDS', 0, 1), (9005, 'xavier', 'x', 'X', 1, 0);
 REPLACE INTO InfoItems VALUES (9001, 'info', 'Zebradagen', 'Kontoret stängt.', '2026-12-01'),

@@ -1,6 +1,4 @@
-/// <summary>
-/// The signed-in user's roles.
-/// </summary>
+// The signed-in user's roles
 public class User
 {
     public bool UserHandler { get; set; }

@@ -4,10 +4,9 @@ using System.Web.Hosting;
 
 public static class Util
 {
-    /// <summary>The folder of attached files (setting FileUploadPath), ending in a separator.</summary>
+    // The folder of attached files (setting FileUploadPath), ending in a separator
     public static string GetFileUploadPath()
     {
-        string path = HostingEnvironment.MapPath(WebConfigurationManager.AppSettings["FileUploadPath"]);
-        return path.TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+        return HostingEnvironment.MapPath(WebConfigurationManager.AppSettings["FileUploadPath"]).TrimEnd('/') + Path.DirectorySeparatorChar;
     }
 }

@@ -1,8 +1,6 @@
 using System;
 
-/// <summary>
-/// Lists the items of one kind (InfoItems.ItemKind), newest first, each linking to AsRefferer?infoid=id.
-/// </summary>
+// Lists the items of one Kind (InfoItems.ItemKind)
 public partial class InfoList : System.Web.UI.UserControl
 {
     public string AsRefferer { get; set; }

@@ -7,7 +7,6 @@
 </asp:Repeater>
 <asp:SqlDataSource ID="sqlSearch" runat="server" ConnectionString="<%$ ConnectionStrings:CaseDb %>"
   ProviderName="MySqlConnector"
-  SelectCommand="SELECT ItemId, ItemKind, ItemTitle FROM InfoItems WHERE ItemTitle LIKE @Search OR ItemText LIKE @Search
-    ORDER BY ItemDate DESC, ItemId DESC">
+  SelectCommand="SELECT ItemId, ItemKind, ItemTitle FROM InfoItems WHERE ItemTitle LIKE @Search OR ItemText LIKE @Search">
   <SelectParameters><asp:SessionParameter Name="Search" SessionField="SearchString" /></SelectParameters>
 </asp:SqlDataSource>
