@@ -37,8 +37,8 @@ public partial class Case : PageBase
 
         if (!this.IsPostBack)
         {
-            txtCaseEventText.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnAddCaseEvent.UniqueID + "').click();return false;} else { return true; }";
-            FileUpload1.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnUpload.UniqueID + "').click();return false;} else { return true; }";
+            txtCaseEventText.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnAddCaseEvent.ClientID + "').click();return false;} else { return true; }";
+            FileUpload1.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnUpload.ClientID + "').click();return false;} else { return true; }";
         }
     }
 

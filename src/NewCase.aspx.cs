@@ -14,8 +14,8 @@ public partial class NewCase : System.Web.UI.Page
         {
             this.Session["NewCaseUid"] = System.Guid.NewGuid().ToString();
 
-            txtCaseName.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSaveCase.UniqueID + "').click();return false;} else { return true; }";
-            txtCaseDescription.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSaveCase.UniqueID + "').click();return false;} else { return true; }";
+            txtCaseName.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSaveCase.ClientID + "').click();return false;} else { return true; }";
+            txtCaseDescription.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSaveCase.ClientID + "').click();return false;} else { return true; }";
         }
     }
 
