@@ -1,4 +1,3 @@
--- The site's database (MariaDB); start.sh loads it where the database is missing.
 CREATE TABLE Users (UserId INT AUTO_INCREMENT PRIMARY KEY, LoginName VARCHAR(100) UNIQUE, UserPassword VARCHAR(100),
   AuthType VARCHAR(10) DEFAULT '', UserHandler BOOL DEFAULT 0, UserDecisionMaker BOOL DEFAULT 0);
 CREATE TABLE Cases (CaseId INT AUTO_INCREMENT PRIMARY KEY, CaseUniqueId VARCHAR(36), CaseName VARCHAR(200),

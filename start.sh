@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# Starts the site on http://127.0.0.1:8080/ (MariaDB, fastcgi-mono-server4 on 127.0.0.1:9001, nginx).
 set -e
 cd "$(dirname "$0")"
 dotnet build Site.csproj -v q -nologo

@@ -67,6 +67,7 @@ public partial class Case : PageBase
 
     protected void btnUpload_Click(object sender, EventArgs e)
     {
+        if (FileUpload1.FileName == "") return;
         string guid = System.Guid.NewGuid().ToString();
         string filename = FileUpload1.FileName.Replace("." , "." + guid + ".");
 
@@ -74,7 +75,7 @@ public partial class Case : PageBase
         FileUpload1.SaveAs(path);
 
         Session["NewDocumentId"] = guid;
-        Session["NewDocumentName"] = FileUpload1.FileName.Substring(0, FileUpload1.FileName.LastIndexOf("."));
+        Session["NewDocumentName"] = System.IO.Path.GetFileNameWithoutExtension(FileUpload1.FileName);
         Session["NewDocumentPath"] = filename;
         
         this.sqlDocuments.Insert();
@@ -85,7 +86,7 @@ public partial class Case : PageBase
         this.sqlDocLinks.Insert();
 
         Session["UniversalTime"] = DateTime.Now.ToUniversalTime();
-        txtCaseEventText.Text = "Fil: " + FileUpload1.FileName.Substring(0, FileUpload1.FileName.LastIndexOf(".")) + " lades till ärendet";
+        txtCaseEventText.Text = "Fil: " + System.IO.Path.GetFileNameWithoutExtension(FileUpload1.FileName) + " lades till ärendet";
         this.sqlGetCaseEvents.Insert();
         txtCaseEventText.Text = "";
     }

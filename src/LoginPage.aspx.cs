@@ -43,6 +43,7 @@ public partial class LoginPage : System.Web.UI.Page
             default:
                 break;
         }
+        Session.Remove("UserPassword");
     }
 
     protected bool AuthenticateDS(string Username, string Password)

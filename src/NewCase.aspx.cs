@@ -32,7 +32,7 @@ public partial class NewCase : System.Web.UI.Page
         if (FileUpload1.FileName != "")
         {
             Session["UniversalTime"] = DateTime.Now.ToUniversalTime();
-            Session["NewCaseEventText"] = "Fil: " + FileUpload1.FileName.Substring(0, FileUpload1.FileName.LastIndexOf(".")) + " lades till ärendet";
+            Session["NewCaseEventText"] = "Fil: " + System.IO.Path.GetFileNameWithoutExtension(FileUpload1.FileName) + " lades till ärendet";
             this.sqlGetCaseEvents.Insert();
         }
 
@@ -47,7 +47,7 @@ public partial class NewCase : System.Web.UI.Page
         FileUpload1.SaveAs(path);
 
         Session["NewDocumentId"] = guid;
-        Session["NewDocumentName"] = FileUpload1.FileName.Substring(0, FileUpload1.FileName.LastIndexOf("."));
+        Session["NewDocumentName"] = System.IO.Path.GetFileNameWithoutExtension(FileUpload1.FileName);
         Session["NewDocumentPath"] = filename;
 
         this.sqlDocuments.Insert();

@@ -31,7 +31,7 @@ public partial class Search : PageBase
     }
     protected void Button1_Click(object sender, EventArgs e)
     { 
-        if(txtSearch.Text != Session["SearchString"].ToString())
+        if(txtSearch.Text != Session["SearchString"] as string)
         {
             Session["SearchString"] = "%" + txtSearch.Text + "%";
             txtSearch.Text = Session["SearchString"].ToString().Replace("%", "");

@@ -17,6 +17,9 @@ public class CaseListTests
             "JOIN CaseEvents USING (CaseId) WHERE CaseName = @p0", name + "F").ToString().Split(' ', 2);
         Assert.True(File.Exists("../../../../src/App_Data/Uploads/" + file[0]));
         Assert.Equal("Fil: rapport lades till ärendet", file[1]);
+        await site.Get("NewCase.aspx");
+        await site.PostFile("logg", ("btnSaveCase", "Spara"));
+        Assert.Equal("/Cases.aspx", site.Url);
     }
 
     [Fact]
@@ -62,6 +65,10 @@ public class CaseTests
         var (site, id) = await Open("bert", ("bert", 0));
         await site.Post(("txtCaseEventText", "Ringde kunden"), ("btnAddCaseEvent", "Lägg till"));
         Assert.Contains("Ringde kunden", site.Html);
+        await site.PostFile("logg", ("btnUpload", "Bifoga fil"));
+        await site.Post(("btnUpload", "Bifoga fil"));
+        Assert.Contains("Fil: logg lades", site.Html);
+        Assert.DoesNotContain("Fil:  ", site.Html);
         await site.PostFile("bild.png", ("btnUpload", "Bifoga fil"));
         Assert.Contains("Fil: bild lades till ärendet", site.Html);
         await site.Post(("FormView2$txtDescription", "Ny"), ("FormView2$txtSolution", "Löst"), ("btnSave", "Spara"));
@@ -123,5 +130,9 @@ public class InfoTests
         Assert.Contains("href='Search.aspx?SearchStr=zebra'>Tillbaka", site.Html);
         await site.Get("Search.aspx?SearchStr=zebra");
         Assert.Contains("faq.aspx?infoid=9002&ref=Search.aspx%3fSearchStr%3dzebra'>Hur byter jag lösenord?", site.Html);
+        var again = await SignIn("anna");
+        (again.Html, again.Url) = (site.Html, site.Url);
+        await again.Post(("txtSearch", "zebra"), ("btnSearch", "Sök"));
+        Assert.Contains("Zebradagen", again.Html);
     }
 }

@@ -4,7 +4,6 @@ using MySqlConnector;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// A browser: posts the page's form back with its hidden fields and the given ones
 public class Site
 {
     const string M = "ctl00$Main$";

@@ -4,7 +4,6 @@ using System.Web.Configuration;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-// Puts the signed-in user's roles into Session["UserInfo"] before Page_Load
 public class PageBase : Page
 {
     protected override void OnLoad(EventArgs e)

@@ -1,4 +1,3 @@
-// The signed-in user's roles
 public class User
 {
     public bool UserHandler { get; set; }

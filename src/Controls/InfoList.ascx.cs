@@ -1,6 +1,5 @@
 using System;
 
-// Lists the items of one Kind (InfoItems.ItemKind)
 public partial class InfoList : System.Web.UI.UserControl
 {
     public string AsRefferer { get; set; }
