@@ -9,7 +9,7 @@
 </ItemTemplate></asp:FormView>
 <asp:Button ID="btnSave" runat="server" Text="Spara" OnClick="btnSave_Click" />
 <asp:Button ID="btnCancel" runat="server" Text="Ångra" OnClick="btnCancel_Click" />
-<asp:Button ID="btnFininshCase" runat="server" Text="Avsluta ärende" OnClick="btnFinishCase_click" />
+<asp:Button ID="btnFinishCase" runat="server" Text="Avsluta ärende" OnClick="btnFinishCase_click" />
 <asp:Button ID="btnNotFinished" runat="server" Text="Ej avslutat" OnClick="btnNotFinished_click" />
 <asp:Button ID="btnApproved" runat="server" Text="Godkänn" OnClick="btnApproved_click" />
 <asp:Button ID="btnDisApproved" runat="server" Text="Underkänn" OnClick="btnNotApproved_Click" />

@@ -16,7 +16,7 @@ public partial class Case : PageBase
         bool CaseUser = bool.Parse((sqlIsCaseContact.Select(DataSourceSelectArguments.Empty) as DataView)[0]["CaseHandler"].ToString());
         bool CaseDecisionMaker = bool.Parse((sqlIsCaseContact.Select(DataSourceSelectArguments.Empty) as DataView)[0]["CaseDecisionMaker"].ToString());
 
-        btnFininshCase.Visible = currentUser.UserHandler;
+        btnFinishCase.Visible = currentUser.UserHandler;
         btnNotFinished.Visible = false;
         btnSave.Visible = currentUser.UserHandler;
         btnCancel.Visible = currentUser.UserHandler;
@@ -24,7 +24,7 @@ public partial class Case : PageBase
         btnDisApproved.Visible = currentUser.UserDecisionMaker;
 
 
-        btnFininshCase.Enabled = (currentUser.UserHandler)?CaseUser:false;
+        btnFinishCase.Enabled = (currentUser.UserHandler)?CaseUser:false;
         btnNotFinished.Enabled = false;
         btnSave.Enabled = (currentUser.UserHandler) ? CaseUser : false;
         btnCancel.Enabled = (currentUser.UserHandler) ? CaseUser : false;
@@ -52,7 +52,7 @@ public partial class Case : PageBase
 
     protected void btnGoBack_Click(object sender, EventArgs e)
     {
-        BackToRefferer();
+        BackToReferrer();
     }
 
     protected void FormView1_PageIndexChanging(object sender, FormViewPageEventArgs e)

@@ -15,7 +15,7 @@ public partial class FAQ : PageBase
         {
             this.InfoItem1.Visible = false;
             this.FAQList1.Visible = true;
-            this.FAQList1.AsRefferer = "faq.aspx";
+            this.FAQList1.AsReferrer = "faq.aspx";
         }
         else
         {

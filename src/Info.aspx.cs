@@ -15,7 +15,7 @@ public partial class Info : PageBase
         {
             this.InfoItem1.Visible = false;
             this.InfoList1.Visible = true;
-            this.InfoList1.AsRefferer = "info.aspx";
+            this.InfoList1.AsReferrer = "info.aspx";
         }
         else
         {

@@ -16,7 +16,7 @@ public partial class KB : PageBase
         {
             this.InfoItem1.Visible = false;
             this.KBList1.Visible = true;
-            this.KBList1.AsRefferer = "kb.aspx";
+            this.KBList1.AsReferrer = "kb.aspx";
         }
         else
         {

@@ -12,7 +12,7 @@ public partial class Search : PageBase
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        SearchResultGrid1.AsRefferer = "Search.aspx";
+        SearchResultGrid1.AsReferrer = "Search.aspx";
         if (!this.IsPostBack)
         {
             txtSearch.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSearch.ClientID + "').click();return false;} else { return true; }";

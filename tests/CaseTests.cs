@@ -81,7 +81,7 @@ public class CaseTests
     public async Task HandlerFinishesAndDecisionMakerDecides()
     {
         var (site, id) = await Open("anna", ("anna", 0), ("anna", 1));
-        await site.Post(("btnFininshCase", "Avsluta ärende"));
+        await site.Post(("btnFinishCase", "Avsluta ärende"));
         await site.Post(("FormView1$txtSolution", "Klart"), ("FormView1$btnFinish", "Avsluta ärende"));
         Assert.Equal(" Klart 1", Case(id));
         Assert.Contains($"href=\"Case.aspx?Id={id}\">Tillbaka", site.Html);

@@ -19,7 +19,7 @@ public class PageBase : Page
         base.OnLoad(e);
     }
 
-    protected void BackToRefferer()
+    protected void BackToReferrer()
     {
         Response.Redirect(Request.QueryString["ref"]);
     }

@@ -1,7 +1,7 @@
 <%@ Control Language="C#" CodeFile="InfoList.ascx.cs" Inherits="InfoList" %>
 <asp:Repeater ID="rptItems" runat="server" DataSourceID="sqlItems" EnableViewState="false">
   <ItemTemplate>
-    <p><a href='<%# AsRefferer + "?infoid=" + Eval("ItemId") %>'><%# Eval("ItemTitle") %></a></p>
+    <p><a href='<%# AsReferrer + "?infoid=" + Eval("ItemId") %>'><%# Eval("ItemTitle") %></a></p>
   </ItemTemplate>
 </asp:Repeater>
 <asp:SqlDataSource ID="sqlItems" runat="server" ConnectionString="<%$ ConnectionStrings:CaseDb %>"

@@ -2,7 +2,7 @@ using System;
 
 public partial class InfoList : System.Web.UI.UserControl
 {
-    public string AsRefferer { get; set; }
+    public string AsReferrer { get; set; }
     public string Kind { get; set; }
 
     protected void Page_Load(object sender, EventArgs e)

@@ -2,7 +2,7 @@
 <asp:Repeater ID="rptResult" runat="server" DataSourceID="sqlSearch" EnableViewState="false">
   <ItemTemplate>
     <p><a href='<%# Eval("ItemKind") + ".aspx?infoid=" + Eval("ItemId") + "&ref=" +
-      Server.UrlEncode(AsRefferer + "?SearchStr=" + Session["SearchString"].ToString().Replace("%", "")) %>'><%# Eval("ItemTitle") %></a></p>
+      Server.UrlEncode(AsReferrer + "?SearchStr=" + Session["SearchString"].ToString().Replace("%", "")) %>'><%# Eval("ItemTitle") %></a></p>
   </ItemTemplate>
 </asp:Repeater>
 <asp:SqlDataSource ID="sqlSearch" runat="server" ConnectionString="<%$ ConnectionStrings:CaseDb %>"

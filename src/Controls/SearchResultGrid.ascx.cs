@@ -1,4 +1,4 @@
 public partial class SearchResultGrid : System.Web.UI.UserControl
 {
-    public string AsRefferer { get; set; }
+    public string AsReferrer { get; set; }
 }
