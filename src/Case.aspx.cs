@@ -13,7 +13,7 @@ public partial class Case : PageBase
     {
         
         User currentUser = Session["UserInfo"] as User;
-        bool CaseUser = bool.Parse((sqlIsCaseContact.Select(DataSourceSelectArguments.Empty) as DataView)[0]["CaseHandler"].ToString());
+        bool CaseHandler = bool.Parse((sqlIsCaseContact.Select(DataSourceSelectArguments.Empty) as DataView)[0]["CaseHandler"].ToString());
         bool CaseDecisionMaker = bool.Parse((sqlIsCaseContact.Select(DataSourceSelectArguments.Empty) as DataView)[0]["CaseDecisionMaker"].ToString());
 
         btnFinishCase.Visible = currentUser.UserHandler;
@@ -24,15 +24,15 @@ public partial class Case : PageBase
         btnDisApproved.Visible = currentUser.UserDecisionMaker;
 
 
-        btnFinishCase.Enabled = (currentUser.UserHandler)?CaseUser:false;
+        btnFinishCase.Enabled = (currentUser.UserHandler)?CaseHandler:false;
         btnNotFinished.Enabled = false;
-        btnSave.Enabled = (currentUser.UserHandler) ? CaseUser : false;
-        btnCancel.Enabled = (currentUser.UserHandler) ? CaseUser : false;
+        btnSave.Enabled = (currentUser.UserHandler) ? CaseHandler : false;
+        btnCancel.Enabled = (currentUser.UserHandler) ? CaseHandler : false;
         btnApproved.Enabled = (currentUser.UserDecisionMaker) ? CaseDecisionMaker : false;
         btnDisApproved.Enabled = (currentUser.UserDecisionMaker) ? CaseDecisionMaker : false;
 
-        (FormView2.FindControl("txtDescription") as TextBox).Enabled = (currentUser.UserHandler)?CaseUser:false;
-        (FormView2.FindControl("txtSolution") as TextBox).Enabled = (currentUser.UserHandler) ? CaseUser : false;
+        (FormView2.FindControl("txtDescription") as TextBox).Enabled = (currentUser.UserHandler)?CaseHandler:false;
+        (FormView2.FindControl("txtSolution") as TextBox).Enabled = (currentUser.UserHandler) ? CaseHandler : false;
 
 
         if (!this.IsPostBack)
