@@ -97,7 +97,7 @@ public partial class Case : PageBase
     }
     protected void btnNotFinished_click(object sender, EventArgs e)
     {
-        Session["UpdateCaseStatus"] = "0";
+        Session["UpdateCaseStatus"] = CaseStatus.NotFinished;
         this.sqlGetCase.Update();
     }
     protected void btnApproved_click(object sender, EventArgs e)

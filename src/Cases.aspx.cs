@@ -44,7 +44,7 @@ public partial class Cases :PageBase
         {
             e.Row.Attributes.Add("onClick", ClientScript.GetPostBackEventReference(this.GridView1, "Select$" + e.Row.RowIndex));
 
-            Session["CaseRowId"] = (e.Row.DataItem as System.Data.DataRowView)["CaseId"];
+            Session["CaseRowId"] = (e.Row.DataItem as DataRowView)["CaseId"];
             DataView viewRoles = sqlCaseRoles.Select(DataSourceSelectArguments.Empty) as DataView;
             if (viewRoles != null)
             {

@@ -55,9 +55,7 @@ public partial class LoginPage : System.Web.UI.Page
         // from user table and use DataSource call.
         DataView UserTable = sqlGetUserId.Select(DataSourceSelectArguments.Empty) as DataView;
 
-        bool res = (UserTable.Count > 0);
-
-        return res;
+        return UserTable.Count > 0;
         
     }
 
